@@ -16,7 +16,7 @@ namespace IpToLocation.Stub
 
 		public static void Main(string[] args)
 		{
-			string countries = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "countries.csv");
+			string[][] countries = File.ReadAllLines(args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "countries.csv")).Select(line => line.Split(',')).ToArray();
 			string records = args.Length > 2 ? args[2] : "users.csv";
 			HttpListener listener = new HttpListener();
 			listener.Prefixes.Add(args.Length > 0 ? args[0] : "http://localhost:8080/");
@@ -39,7 +39,7 @@ namespace IpToLocation.Stub
 						break;
 					case "GetCountryCode":
 					case "GetCountryName":
-						string[] range = File.ReadLines(countries).Select(line => line.Split(',')).FirstOrDefault(row => Holds(row, caller));
+						string[] range = countries.FirstOrDefault(row => Holds(row, caller));
 						response.Add(new XElement(Service + (name + "Result"), range == null ? "" : range[name == "GetCountryCode" ? 2 : 3]));
 						break;
 					case "RecordNewUser":
