@@ -14,7 +14,7 @@ using Xunit;
 namespace IpToLocation.Tests
 {
 	// Starts the stand-in from stubs/ on a free localhost port, with a range table and a records file of its own.
-	public class StandIn
+	public class StandIn : IDisposable
 	{
 		public readonly string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
 		public readonly string Url;
@@ -40,6 +40,11 @@ namespace IpToLocation.Tests
 					Thread.Sleep(100);
 				}
 			}
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(Folder, true);
 		}
 	}
 
