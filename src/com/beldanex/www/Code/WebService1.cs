@@ -86,8 +86,8 @@ namespace IpToLocation.com.beldanex.www.Code
 		[SoapDocumentMethod("http://beldanex.com/webservices/HelloWorld", RequestNamespace = "http://beldanex.com/webservices/", ResponseNamespace = "http://beldanex.com/webservices/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
 		public string HelloWorld()
 		{
-			object[] array = Invoke("HelloWorld", new object[0]);
-			return (string)array[0];
+			object[] results = Invoke("HelloWorld", new object[0]);
+			return (string)results[0];
 		}
 
 		public void HelloWorldAsync()
@@ -116,8 +116,8 @@ namespace IpToLocation.com.beldanex.www.Code
 		[SoapDocumentMethod("http://beldanex.com/webservices/GetIp", RequestNamespace = "http://beldanex.com/webservices/", ResponseNamespace = "http://beldanex.com/webservices/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
 		public string GetIp()
 		{
-			object[] array = Invoke("GetIp", new object[0]);
-			return (string)array[0];
+			object[] results = Invoke("GetIp", new object[0]);
+			return (string)results[0];
 		}
 
 		public void GetIpAsync()
@@ -146,8 +146,8 @@ namespace IpToLocation.com.beldanex.www.Code
 		[SoapDocumentMethod("http://beldanex.com/webservices/GetCountryName", RequestNamespace = "http://beldanex.com/webservices/", ResponseNamespace = "http://beldanex.com/webservices/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
 		public string GetCountryName()
 		{
-			object[] array = Invoke("GetCountryName", new object[0]);
-			return (string)array[0];
+			object[] results = Invoke("GetCountryName", new object[0]);
+			return (string)results[0];
 		}
 
 		public void GetCountryNameAsync()
@@ -176,8 +176,8 @@ namespace IpToLocation.com.beldanex.www.Code
 		[SoapDocumentMethod("http://beldanex.com/webservices/GetCountryCode", RequestNamespace = "http://beldanex.com/webservices/", ResponseNamespace = "http://beldanex.com/webservices/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
 		public string GetCountryCode()
 		{
-			object[] array = Invoke("GetCountryCode", new object[0]);
-			return (string)array[0];
+			object[] results = Invoke("GetCountryCode", new object[0]);
+			return (string)results[0];
 		}
 
 		public void GetCountryCodeAsync()
