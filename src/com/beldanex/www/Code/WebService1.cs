@@ -206,10 +206,7 @@ namespace IpToLocation.com.beldanex.www.Code
 		[SoapDocumentMethod("http://beldanex.com/webservices/RecordNewUser", RequestNamespace = "http://beldanex.com/webservices/", ResponseNamespace = "http://beldanex.com/webservices/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
 		public void RecordNewUser(string sMac)
 		{
-			Invoke("RecordNewUser", new object[1]
-			{
-				sMac
-			});
+			Invoke("RecordNewUser", new object[] { sMac });
 		}
 
 		public void RecordNewUserAsync(string sMac)
@@ -223,10 +220,7 @@ namespace IpToLocation.com.beldanex.www.Code
 			{
 				RecordNewUserOperationCompleted = OnRecordNewUserOperationCompleted;
 			}
-			InvokeAsync("RecordNewUser", new object[1]
-			{
-				sMac
-			}, RecordNewUserOperationCompleted, userState);
+			InvokeAsync("RecordNewUser", new object[] { sMac }, RecordNewUserOperationCompleted, userState);
 		}
 
 		private void OnRecordNewUserOperationCompleted(object arg)
@@ -241,10 +235,7 @@ namespace IpToLocation.com.beldanex.www.Code
 		[SoapDocumentMethod("http://beldanex.com/webservices/RecordNewUserMusic", RequestNamespace = "http://beldanex.com/webservices/", ResponseNamespace = "http://beldanex.com/webservices/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
 		public void RecordNewUserMusic(string sMac)
 		{
-			Invoke("RecordNewUserMusic", new object[1]
-			{
-				sMac
-			});
+			Invoke("RecordNewUserMusic", new object[] { sMac });
 		}
 
 		public void RecordNewUserMusicAsync(string sMac)
@@ -258,10 +249,7 @@ namespace IpToLocation.com.beldanex.www.Code
 			{
 				RecordNewUserMusicOperationCompleted = OnRecordNewUserMusicOperationCompleted;
 			}
-			InvokeAsync("RecordNewUserMusic", new object[1]
-			{
-				sMac
-			}, RecordNewUserMusicOperationCompleted, userState);
+			InvokeAsync("RecordNewUserMusic", new object[] { sMac }, RecordNewUserMusicOperationCompleted, userState);
 		}
 
 		private void OnRecordNewUserMusicOperationCompleted(object arg)
